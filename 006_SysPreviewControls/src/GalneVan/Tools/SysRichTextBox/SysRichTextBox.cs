@@ -1,0 +1,8 @@
+using System.Windows.Forms;
+
+namespace GalneVan.Tools.SysRichTextBox
+{
+    public class SysRichTextBox : System.Windows.Forms.RichTextBox
+    {
+    }
+}
