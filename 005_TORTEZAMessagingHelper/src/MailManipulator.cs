@@ -1,15 +1,11 @@
 using log4net;
-using TORTEZADatabase;
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Resources;
 using System.Security.AccessControl;
 using System.Security.Principal;
 using System.Runtime.CompilerServices;
-using TORTEZA.SystemCheck.Common.AppUpdater;
-using TORTEZA.SystemCheck.Common;
-using TORTEZA.SystemCheck.Common.Common;
-using TORTEZA.SystemCheck.Common.Exam;
 using TORTEZA.SysMessagingItems;
 using System.Configuration.Assemblies;
 using System.Security.Cryptography.X509Certificates;
@@ -24,8 +20,14 @@ namespace TORTEZA.MessagingHelper
         #endregion
 
         #region Logging
+        private static readonly ILog m_objLogFile = LogManager.GetLogger(typeof(MailManipulator));
+        private const string CLASS_NAME = "MailManipulator";
 
         #region Private Static Members
+        /// <summary>
+        /// Temporary attachment files written for this item; release_attachment_Data deletes them.
+        /// </summary>
+        internal List<string> m_tempPathAttachment = new List<string>();
 
         #region Private Methods
         [MethodImplAttribute(MethodImplOptions.NoInlining)]
@@ -261,12 +263,12 @@ namespace TORTEZA.MessagingHelper
                                     if (RangeStart.ToShortDateString() != RangeEnd.ToShortDateString())
                                     {
 
-                                        recurString = "Occurs every " + interval.ToString() + "days effective " + RangeStart.ToShortDateString() + " until " + RangeEnd.ToShortDateString() + " from " + timings;
+                                        recurString = "Occurs every " + interval.ToString() + " days effective " + RangeStart.ToShortDateString() + " until " + RangeEnd.ToShortDateString() + " from " + timings;
                                     }
                                     else
                                     {
 
-                                        recurString = "Occurs every " + interval.ToString() + "days from " + timings;
+                                        recurString = "Occurs every " + interval.ToString() + " days from " + timings;
                                     }
 
                                 }
@@ -382,7 +384,7 @@ namespace TORTEZA.MessagingHelper
                                     WeekDays = getWeekDays(monthlyRecur.Week_Day);
                                 
 
-                                    recurString = "Occurs the " + monthlyRecur.RepeatforUnit + WeekDays + " of every  months effective  "  + RangeStart.ToShortDateString() + " from " + timings;
+                                    recurString = "Occurs the " + monthlyRecur.RepeatforUnit + " " + WeekDays + " of every months effective "  + RangeStart.ToShortDateString() + " from " + timings;
                                 }
                             }
                         }
@@ -411,11 +413,11 @@ namespace TORTEZA.MessagingHelper
                                 {
                                     if (RangeStart.ToShortDateString() != RangeEnd.ToShortDateString())
                                     {
-                                        recurString = "Occurs day " + monthlyRecur.DayOfMonth + " of every  months effective " + RangeStart.ToShortDateString() + " until " + RangeEnd.ToShortDateString() + " from " + timings;
+                                        recurString = "Occurs day " + monthlyRecur.DayOfMonth + " of every months effective " + RangeStart.ToShortDateString() + " until " + RangeEnd.ToShortDateString() + " from " + timings;
                                     }
                                     else
                                     {
-                                        recurString = "Occurs day " + monthlyRecur.DayOfMonth + " of every  months from " + timings;
+                                        recurString = "Occurs day " + monthlyRecur.DayOfMonth + " of every months from " + timings;
                                     }
                                 }
                             }
@@ -452,11 +454,11 @@ namespace TORTEZA.MessagingHelper
                                     WeekDays = getWeekDays(monthlyRecur.Week_Day);
                                     if (RangeStart.ToShortDateString() != RangeEnd.ToShortDateString())
                                     {
-                                        recurString = "Occurs the " + monthlyRecur.RepeatforUnit + " " + WeekDays  + " of every  months effective "  + RangeStart.ToShortDateString() + " until " + RangeEnd.ToShortDateString() + " from " + timings;
+                                        recurString = "Occurs the " + monthlyRecur.RepeatforUnit + " " + WeekDays  + " of every months effective "  + RangeStart.ToShortDateString() + " until " + RangeEnd.ToShortDateString() + " from " + timings;
                                     }
                                     else
                                     {
-                                        recurString = "the " + monthlyRecur.RepeatforUnit + " " + WeekDays + " of every  months from " + timings;
+                                        recurString = "Occurs the " + monthlyRecur.RepeatforUnit + " " + WeekDays + " of every months from " + timings;
                                     }
                                 }
                             }
@@ -646,26 +648,26 @@ namespace TORTEZA.MessagingHelper
                 switch (pNumber.ToString())
                 {
                     case "1":
-                        pNumString = "First ";
+                        pNumString = "First";
                         break;
                     case "2":
-                        pNumString = "Second ";
+                        pNumString = "Second";
                         break;
                     case "3":
                         pNumString = "Third";
                         break;
 
                     case "4":
-                        pNumString = "Fourth ";
+                        pNumString = "Fourth";
                         break;
                     case "5":
-                        pNumString = "Last ";
+                        pNumString = "Last";
                         break;
                     case "6":
-                        pNumString = "Last ";
+                        pNumString = "Last";
                         break;
                     case "7":
-                        pNumString = "Last ";
+                        pNumString = "Last";
                         break;
 
                 }
