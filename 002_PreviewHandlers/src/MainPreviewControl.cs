@@ -5,6 +5,7 @@ using System.Linq;
 using System.Windows.Forms;
 using System.IO;
 using System.Xml;
+using System.Xml.Linq;
 using PreviewHandlers.PreviewControls;
 using PreviewHandlers.Interfaces;
 using System.ComponentModel.Design;
