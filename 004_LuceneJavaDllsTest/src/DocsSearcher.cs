@@ -3,7 +3,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using ikvm.extensions;
 using log4net;
 using org.apache.lucene.analysis;
 using org.apache.lucene.analysis.standard;
@@ -12,7 +11,6 @@ using org.apache.lucene.document;
 using org.apache.lucene.index;
 using org.apache.lucene.queryparser.classic;
 using org.apache.lucene.queryparser.complexPhrase;
-using org.apache.lucene.queryparser.flexible.core;
 using org.apache.lucene.sandbox.queries.regex;
 using org.apache.lucene.search;
 using org.apache.lucene.search.join;
