@@ -20,6 +20,7 @@ using PrinoVex.ISearch;
 
 using java.nio.file;
 using System.Text.RegularExpressions;
+using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 #endregion Namespaces
 
@@ -155,18 +156,24 @@ namespace LuceneJavaDllsTest
                 {
                     foreach (string sCurrentIndexPath in indexPaths)
                     {
+                        FSDirectory sDirectory = null;
                         try
                         {
-                            IndexReader sIndexReader = DirectoryReader.open
-                                                       (FSDirectory.open
-                                                       (java.nio.file.Paths.get
-                                                       (sCurrentIndexPath, new string[0])));
+                            sDirectory = FSDirectory.open(java.nio.file.Paths.get(sCurrentIndexPath, new string[0]));
+                            IndexReader sIndexReader = DirectoryReader.open(sDirectory);
                             iValidPath++;
                             sIndexReader.close();
                         }
                         catch (Exception ex)
                         {
-
+                            SearcherEngineConstant.ObjLogger.Error(m_ClassName + sMethodName + sCurrentIndexPath + ex.Message + ex.StackTrace);
+                        }
+                        finally
+                        {
+                            if (sDirectory != null)
+                            {
+                                sDirectory.close();
+                            }
                         }
                     }
                 }
@@ -190,7 +197,7 @@ namespace LuceneJavaDllsTest
                             }
                             catch (Exception ex)
                             {
-
+                                SearcherEngineConstant.ObjLogger.Error(m_ClassName + sMethodName + sCurrentIndexPath + ex.Message + ex.StackTrace);
                             }
                         }
                     }
@@ -316,7 +323,7 @@ namespace LuceneJavaDllsTest
 
             try
             {
-                sRegularExp = p_JLuceneSearchParams.ChildQuery.Split(':');
+                sRegularExp = p_JLuceneSearchParams.ChildQuery.Split(new[] { ':' }, 2);
                 sRegularExp[0] = sRegularExp[0].Substring(2, sRegularExp[0].Length - 2);
                 sRegularExp[1] = sRegularExp[1].Substring(0, sRegularExp[1].Length - 1);
 
@@ -393,7 +400,7 @@ namespace LuceneJavaDllsTest
                         }
                         catch (Exception ex)
                         {
-
+                            SearcherEngineConstant.ObjLogger.Error(m_ClassName + sMethodName + ex.Message + ex.StackTrace);
                         }
                         sResult = new PrinoVex.ISearch.ISearch.Result();
                         sResult.Query = sCurrChildQuery;
@@ -582,6 +589,7 @@ namespace LuceneJavaDllsTest
             {
                 var memStream = new MemoryStream();
                 var binForm = new BinaryFormatter();
+                binForm.Binder = new DocIdBinder();
                 memStream.Write(arrBytes, 0, arrBytes.Length);
                 memStream.Seek(0, SeekOrigin.Begin);
                 sBinObject = binForm.Deserialize(memStream);
@@ -962,6 +970,28 @@ namespace LuceneJavaDllsTest
     }
 
     #endregion Class_SearchPageingDataStructure
+
+    #region Class_DocIdBinder
+
+    /// <summary>
+    /// Lets the stored DocId be read back only as a plain value (a number, text, a date or a Guid);
+    /// any other type named in the index data is refused and never created.
+    /// </summary>
+    internal class DocIdBinder : SerializationBinder
+    {
+        public override Type BindToType(string assemblyName, string typeName)
+        {
+            Type sType = typeof(object).Assembly.GetType(typeName);
+            if (sType == null || !(sType.IsPrimitive || sType == typeof(string) || sType == typeof(decimal)
+                                   || sType == typeof(DateTime) || sType == typeof(Guid)))
+            {
+                throw new SerializationException("DocId of type " + typeName + " is not read");
+            }
+            return sType;
+        }
+    }
+
+    #endregion Class_DocIdBinder
 
     #endregion Class_DataStructures
 }

@@ -39,6 +39,11 @@ namespace org.apache.lucene.store
         {
             return new FSDirectory(Lucene.Net.Store.FSDirectory.Open(p_path.value));
         }
+
+        public void close()
+        {
+            net.Dispose();
+        }
     }
 }
 

@@ -31,6 +31,7 @@ namespace Tests.LuceneJavaDllsTest
                 new[] { Item("pstattachment", "holiday photos", "a2.jpg", "att-2"), Item("mail", "holiday plans with the quick brown fox", "m2.eml", 102) });
             Write(Second,
                 new[] { Item("mail", "quick brown foxes jumping", "m3.eml", 103) },
+                new[] { Item("mail", "stored version number", "v.eml", new Version(1, 2)) },
                 Enumerable.Range(1, 150).Select(i => Item("mail", "filler number " + i, "f" + i + ".eml", i)).ToArray());
         }
 
@@ -162,6 +163,10 @@ namespace Tests.LuceneJavaDllsTest
 
             var attachment = searcher.Search(Params(JavaLuceneSearchType.KEYWORDSEARCH, "Content:photos")).Results.Single();
             Assert.Equal("att-2", attachment.ItemID);
+
+            var otherType = searcher.Search(Params(JavaLuceneSearchType.KEYWORDSEARCH, "Content:version")).Results.Single();
+            Assert.Null(otherType.ItemID);
+            Assert.Equal("v.eml", otherType.FilePath);
         }
 
         [Fact]
