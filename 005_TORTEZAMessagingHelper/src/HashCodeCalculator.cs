@@ -164,12 +164,12 @@ namespace TORTEZA.MessagingHelper
             SHA256 SHA256Hasher = null;
             byte[] buffer = null;
             byte[] vReturnByteArray = null;
+            Stream reader = null;
 
             try
             {
                 // If the enum value matches none of these cases, no hasher is created. The first
-                // Transform call then throws, the empty catch swallows it, and the method returns
-                // null.
+                // Transform call then throws, the catch logs it, and the method returns null.
                 switch (pHash)
                 {
                     case enum_hash.MD5:
@@ -188,7 +188,7 @@ namespace TORTEZA.MessagingHelper
                 // One chunk is read ahead, so the loop always knows which block is the last one
                 // and can pass it to TransformFinalBlock. That call is required before Hash can be
                 // read.
-                Stream reader = new FileStream(pPath, FileMode.Open, FileAccess.Read, FileShare.Read);
+                reader = new FileStream(pPath, FileMode.Open, FileAccess.Read, FileShare.Read);
 
                 // For an empty file this first read returns 0. The loop then still runs once and
                 // finalizes with zero bytes, which gives the hash of empty input rather than null.
@@ -265,10 +265,18 @@ namespace TORTEZA.MessagingHelper
             }
             catch (Exception ex)
             {
+                m_objLogFile.LogError("HashCodeCalculator", " ==> ComputeHashForFile ", ex);
+            }
+            finally
+            {
+                if (reader != null)
+                {
+                    reader.Close();
+                }
             }
 
             // The method returns null on any failure, such as a missing file, a locked file or an
-            // I/O error, because the catch above is empty. Callers must handle a null result.
+            // I/O error; the error is logged above. Callers must handle a null result.
             return vReturnByteArray;
         }
 
@@ -288,6 +296,7 @@ namespace TORTEZA.MessagingHelper
             SHA256 SHA256Hasher = null;
             byte[] buffer = null;
             Dictionary<enum_hash, string> vReturnAllHash = new Dictionary<enum_hash, string>();
+            Stream reader = null;
 
             try
             {
@@ -301,7 +310,7 @@ namespace TORTEZA.MessagingHelper
 
                 // This shares the same read-ahead scheme as ComputeHashForFile, but one pass over
                 // the file feeds all three hashers. The file is read once instead of three times.
-                Stream reader = new FileStream(pPath, FileMode.Open, FileAccess.Read, FileShare.Read);
+                reader = new FileStream(pPath, FileMode.Open, FileAccess.Read, FileShare.Read);
 
                 vBytesRead = reader.Read(buffer, 0, buffer.Length);
                 vTotalBytesRead = vTotalBytesRead + vBytesRead;
@@ -360,6 +369,14 @@ namespace TORTEZA.MessagingHelper
             }
             catch (Exception ex)
             {
+                m_objLogFile.LogError("HashCodeCalculator", " ==> ComputeAllHashForFile ", ex);
+            }
+            finally
+            {
+                if (reader != null)
+                {
+                    reader.Close();
+                }
             }
 
             return vReturnAllHash;
@@ -429,11 +446,10 @@ namespace TORTEZA.MessagingHelper
                                     vMailHashStr = vMailHashStr + p_objMail.HTMLBody;
                                 else
                                 {
-                                    // ASCII decoding turns every byte above 127 into '?'. Bodies
-                                    // that differ only in non-ASCII bytes therefore produce the
-                                    // same hash.
+                                    // The bytes are decoded as UTF-8, so bodies that differ only
+                                    // in non-ASCII bytes keep different hashes.
                                     if (p_objMail.ByteArrHtmlBody != null && p_objMail.ByteArrHtmlBody.Length > 0)
-                                        vMailHashStr = vMailHashStr + Encoding.ASCII.GetString(p_objMail.ByteArrHtmlBody);
+                                        vMailHashStr = vMailHashStr + Encoding.UTF8.GetString(p_objMail.ByteArrHtmlBody);
                                     else if (!(String.IsNullOrEmpty(p_objMail.RTFBody)))
                                         vMailHashStr = vMailHashStr + p_objMail.RTFBody;
                                     else if (!(String.IsNullOrEmpty(p_objMail.Body)))
@@ -1468,7 +1484,7 @@ namespace TORTEZA.MessagingHelper
                                 else
                                 {
                                     if (p_objMail.ByteArrHtmlBody != null && p_objMail.ByteArrHtmlBody.Length > 0)
-                                        vMailHashStr = vMailHashStr + Encoding.ASCII.GetString(p_objMail.ByteArrHtmlBody);
+                                        vMailHashStr = vMailHashStr + Encoding.UTF8.GetString(p_objMail.ByteArrHtmlBody);
                                     else if (!(String.IsNullOrEmpty(p_objMail.RTFBody)))
                                         vMailHashStr = vMailHashStr + p_objMail.RTFBody;
                                     else if (!(String.IsNullOrEmpty(p_objMail.Body)))
@@ -1567,7 +1583,7 @@ namespace TORTEZA.MessagingHelper
                                 else
                                 {
                                     if (p_objMail.ByteArrHtmlBody != null && p_objMail.ByteArrHtmlBody.Length > 0)
-                                        vMailHashStr = vMailHashStr + Encoding.ASCII.GetString(p_objMail.ByteArrHtmlBody);
+                                        vMailHashStr = vMailHashStr + Encoding.UTF8.GetString(p_objMail.ByteArrHtmlBody);
                                     else if (!(String.IsNullOrEmpty(p_objMail.RTFBody)))
                                         vMailHashStr = vMailHashStr + p_objMail.RTFBody;
                                     else if (!(String.IsNullOrEmpty(p_objMail.Body)))
@@ -3206,8 +3222,8 @@ namespace TORTEZA.MessagingHelper
                     // Create an instance of MD5 object 
                     MD5 md5Hasher = MD5.Create();
 
-                    // Convert Mail content stream to ASCI encoding
-                    byte[] data = Encoding.ASCII.GetBytes(input);
+                    // Convert Mail content stream to UTF-8 encoding
+                    byte[] data = Encoding.UTF8.GetBytes(input);
 
                     // Compute the hash value from the source
                     byte[] hashValue = md5Hasher.ComputeHash(data);
@@ -3242,8 +3258,8 @@ namespace TORTEZA.MessagingHelper
                     // Create an instance of SHA1 object 
                     SHA1 SHA1Hasher = SHA1.Create();
 
-                    // Convert Mail content stream to ASCI encoding
-                    data = Encoding.ASCII.GetBytes(input);
+                    // Convert Mail content stream to UTF-8 encoding
+                    data = Encoding.UTF8.GetBytes(input);
 
                     // Compute the hash value from the source
                     hashValue = SHA1Hasher.ComputeHash(data);
@@ -3277,8 +3293,8 @@ namespace TORTEZA.MessagingHelper
                     // Create an instance of SHA256 object 
                     SHA256 SHA256Hasher = SHA256.Create();
 
-                    // Convert Mail content stream to ASCI encoding
-                    data = Encoding.ASCII.GetBytes(input);
+                    // Convert Mail content stream to UTF-8 encoding
+                    data = Encoding.UTF8.GetBytes(input);
 
                     // Compute the hash value from the source
                     hashValue = SHA256Hasher.ComputeHash(data);

@@ -94,24 +94,29 @@ namespace TORTEZA.MessagingHelper
                     }
                     imageConverter = new Itenso.Rtf.Converter.Image.RtfImageConverter(convertSettings);
                 }
-                // Failures from building the document or deleting the images are swallowed here
-                // without logging, and the method returns whatever rtfDocument holds at that
-                // point, which is null if BuildDoc itself threw.
+                // Failures from building the document or deleting the images are logged here, and
+                // the method returns whatever rtfDocument holds at that point, which is null if
+                // BuildDoc itself threw.
                 try
                 {
                     // interpreterLogger is never assigned in this method, so BuildDoc always gets
-                    // a null logger here. When SaveImage is off, imageConverter is also null.
+                    // a null logger here. When SaveImage is off, imageConverter is also null and
+                    // there are no images to delete.
                     rtfDocument = Itenso.Rtf.Support.RtfInterpreterTool.BuildDoc(p_rtfStructure, interpreterLogger, imageConverter);
-                    foreach (Itenso.Rtf.Converter.Image.IRtfConvertedImageInfo convertedImageInfo in imageConverter.ConvertedImages)
+                    if (imageConverter != null)
                     {
-                        // Entries with an empty name are skipped because File.Delete throws on an
-                        // empty path; the existence check skips files that are already gone.
-                        if (!string.IsNullOrEmpty(convertedImageInfo.FileName) && File.Exists(convertedImageInfo.FileName))
-                            File.Delete(convertedImageInfo.FileName);
+                        foreach (Itenso.Rtf.Converter.Image.IRtfConvertedImageInfo convertedImageInfo in imageConverter.ConvertedImages)
+                        {
+                            // Entries with an empty name are skipped because File.Delete throws on an
+                            // empty path; the existence check skips files that are already gone.
+                            if (!string.IsNullOrEmpty(convertedImageInfo.FileName) && File.Exists(convertedImageInfo.FileName))
+                                File.Delete(convertedImageInfo.FileName);
+                        }
                     }
                 }
-                catch
+                catch (Exception ex)
                 {
+                    m_objLogFile.Error(ex.Message + "\n" + ex.StackTrace);
                 }
             }
             catch (Exception ex)
@@ -200,13 +205,12 @@ namespace TORTEZA.MessagingHelper
                     timings = objTaskItem.StartDate.ToShortTimeString() + " to " + objTaskItem.EndDate.ToShortTimeString();
                     recurDetails = objTaskItem.ObjectRecurrence;
                 }
-                // The range start is read once here and reused by every branch below; the end date
-                // is read only in the branches where the pattern has an end.
-                RangeStart = recurDetails.RecurrenceStartDate;
-
-
                 if (recurDetails != null)
                 {
+                    // The range start is read once here and reused by every branch below; the end
+                    // date is read only in the branches where the pattern has an end.
+                    RangeStart = recurDetails.RecurrenceStartDate;
+
                     // The pattern is matched by its lowercased name against "daily", "weekly",
                     // "monthly" and "yearly". Any other value leaves recurString null, and that
                     // null is still written to the item.
@@ -512,8 +516,8 @@ namespace TORTEZA.MessagingHelper
                     }
                 }
 
-                // recurString can still be null here when the pattern was not one of the four
-                // handled names.
+                // recurString can still be null here when the item has no recurrence or the pattern
+                // was not one of the four handled names.
                 if (objAppointmentItem != null)
                     objAppointmentItem.RecurrenceString = recurString;
                 else if (objTaskItem != null)

@@ -65,7 +65,7 @@ namespace Tests.Messaging
         [Theory]
         [InlineData(100)]
         [InlineData(10240000 + 777)]
-        public void FileHashes_MatchTheWholeFilesDigests(int size)
+        public void FileHashes_MatchTheWholeFilesDigestsAndReleaseTheFile(int size)
         {
             string path = Path.GetTempFileName();
             try
@@ -82,6 +82,7 @@ namespace Tests.Messaging
                     Assert.Equal(expected, Hex(calculator.ComputeHashForFile(path, algorithm)));
                     Assert.Equal(expected, all[algorithm]);
                 }
+                new FileStream(path, FileMode.Open, FileAccess.ReadWrite, FileShare.None).Dispose();
             }
             finally
             {

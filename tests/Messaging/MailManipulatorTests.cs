@@ -180,10 +180,10 @@ namespace Tests.Messaging
         }
 
         [Fact]
-        public void UnknownPatternWritesNoSentence_AndAnItemWithoutRecurrenceKeepsItsText()
+        public void UnknownPatternOrNoRecurrenceWritesNoSentence()
         {
             Assert.Null(SentenceFor(Recur((RecurrencePatternType)9, RangeEnd)));
-            Assert.Equal("previous", SentenceFor(null));
+            Assert.Null(SentenceFor(null));
         }
     }
 }
