@@ -139,10 +139,9 @@ namespace PreviewHandlers
                 foreach (var el in leafNode)
                 {
 
-                    // Attribute(...) returns null when the attribute is absent, so reading .Value
-                    // throws before this test runs. A group without GroupName throws into the
-                    // outer catch, and every group after it in the document is then skipped.
-                    if (el.Attribute("GroupName").Value != null)
+                    // Attribute(...) returns null when the attribute is absent, so a group without
+                    // GroupName is passed over and the groups after it still load.
+                    if (el.Attribute("GroupName") != null)
                     {
                         // The match is exact and case-sensitive. A GroupName outside these nine
                         // values is ignored, and its file types are never loaded.
@@ -152,20 +151,20 @@ namespace PreviewHandlers
                                 FileTypeGroup grPDF = new FileTypeGroup();
                                 grPDF.GroupName = el.Attribute("GroupName").Value;
                                 // The same rule applies to GroupType, ShowInExplorer and
-                                // HeaderName. If one is missing, the exception goes to the outer
-                                // catch before groups.Add, and loading stops at this group.
-                                if (el.Attribute("GroupType").Value != null)
+                                // HeaderName. If one is missing, that property keeps its default
+                                // and the group still loads.
+                                if (el.Attribute("GroupType") != null)
                                 {
                                     grPDF.GroupType = GetGroupType(el.Attribute("GroupType").Value);
                                 }
-                                if (el.Attribute("ShowInExplorer").Value != null)
+                                if (el.Attribute("ShowInExplorer") != null)
                                 {
                                     // Convert.ToBoolean accepts only "True" or "False", in any
                                     // letter case. Any other text throws FormatException. That
                                     // error ends reading of this group and of all later groups.
                                     grPDF.ShowInExplorer = Convert.ToBoolean(el.Attribute("ShowInExplorer").Value);
                                 }
-                                if (el.Attribute("HeaderName").Value != null)
+                                if (el.Attribute("HeaderName") != null)
                                 {
                                     grPDF.HeaderName = el.Attribute("HeaderName").Value;
                                 }
@@ -224,15 +223,15 @@ namespace PreviewHandlers
                             case "Images":
                                 FileTypeGroup grIMG = new FileTypeGroup();
                                 grIMG.GroupName = el.Attribute("GroupName").Value;
-                                if (el.Attribute("GroupType").Value != null)
+                                if (el.Attribute("GroupType") != null)
                                 {
                                     grIMG.GroupType = GetGroupType(el.Attribute("GroupType").Value);
                                 }
-                                if (el.Attribute("ShowInExplorer").Value != null)
+                                if (el.Attribute("ShowInExplorer") != null)
                                 {
                                     grIMG.ShowInExplorer = Convert.ToBoolean(el.Attribute("ShowInExplorer").Value);
                                 }
-                                if (el.Attribute("HeaderName").Value != null)
+                                if (el.Attribute("HeaderName") != null)
                                 {
                                     grIMG.HeaderName = el.Attribute("HeaderName").Value;
                                 }
@@ -271,15 +270,15 @@ namespace PreviewHandlers
                             case "Other":
                                 FileTypeGroup grOT = new FileTypeGroup();
                                 grOT.GroupName = el.Attribute("GroupName").Value;
-                                if (el.Attribute("GroupType").Value != null)
+                                if (el.Attribute("GroupType") != null)
                                 {
                                     grOT.GroupType = GetGroupType(el.Attribute("GroupType").Value);
                                 }
-                                if (el.Attribute("ShowInExplorer").Value != null)
+                                if (el.Attribute("ShowInExplorer") != null)
                                 {
                                     grOT.ShowInExplorer = Convert.ToBoolean(el.Attribute("ShowInExplorer").Value);
                                 }
-                                if (el.Attribute("HeaderName").Value != null)
+                                if (el.Attribute("HeaderName") != null)
                                 {
                                     grOT.HeaderName = el.Attribute("HeaderName").Value;
                                 }
@@ -318,15 +317,15 @@ namespace PreviewHandlers
                             case "Video":
                                 FileTypeGroup grVIDEO = new FileTypeGroup();
                                 grVIDEO.GroupName = el.Attribute("GroupName").Value;
-                                if (el.Attribute("GroupType").Value != null)
+                                if (el.Attribute("GroupType") != null)
                                 {
                                     grVIDEO.GroupType = GetGroupType(el.Attribute("GroupType").Value);
                                 }
-                                if (el.Attribute("ShowInExplorer").Value != null)
+                                if (el.Attribute("ShowInExplorer") != null)
                                 {
                                     grVIDEO.ShowInExplorer = Convert.ToBoolean(el.Attribute("ShowInExplorer").Value);
                                 }
-                                if (el.Attribute("HeaderName").Value != null)
+                                if (el.Attribute("HeaderName") != null)
                                 {
                                     grVIDEO.HeaderName = el.Attribute("HeaderName").Value;
                                 }
@@ -365,15 +364,15 @@ namespace PreviewHandlers
                             case "Audio":
                                 FileTypeGroup grAUDIO = new FileTypeGroup();
                                 grAUDIO.GroupName = el.Attribute("GroupName").Value;
-                                if (el.Attribute("GroupType").Value != null)
+                                if (el.Attribute("GroupType") != null)
                                 {
                                     grAUDIO.GroupType = GetGroupType(el.Attribute("GroupType").Value);
                                 }
-                                if (el.Attribute("ShowInExplorer").Value != null)
+                                if (el.Attribute("ShowInExplorer") != null)
                                 {
                                     grAUDIO.ShowInExplorer = Convert.ToBoolean(el.Attribute("ShowInExplorer").Value);
                                 }
-                                if (el.Attribute("HeaderName").Value != null)
+                                if (el.Attribute("HeaderName") != null)
                                 {
                                     grAUDIO.HeaderName = el.Attribute("HeaderName").Value;
                                 }
@@ -412,15 +411,15 @@ namespace PreviewHandlers
                             case "Text":
                                 FileTypeGroup grTXT = new FileTypeGroup();
                                 grTXT.GroupName = el.Attribute("GroupName").Value;
-                                if (el.Attribute("GroupType").Value != null)
+                                if (el.Attribute("GroupType") != null)
                                 {
                                     grTXT.GroupType = GetGroupType(el.Attribute("GroupType").Value);
                                 }
-                                if (el.Attribute("ShowInExplorer").Value != null)
+                                if (el.Attribute("ShowInExplorer") != null)
                                 {
                                     grTXT.ShowInExplorer = Convert.ToBoolean(el.Attribute("ShowInExplorer").Value);
                                 }
-                                if (el.Attribute("HeaderName").Value != null)
+                                if (el.Attribute("HeaderName") != null)
                                 {
                                     grTXT.HeaderName = el.Attribute("HeaderName").Value;
                                 }
@@ -459,15 +458,15 @@ namespace PreviewHandlers
                             case "HTML":
                                 FileTypeGroup grHTML = new FileTypeGroup();
                                 grHTML.GroupName = el.Attribute("GroupName").Value;
-                                if (el.Attribute("GroupType").Value != null)
+                                if (el.Attribute("GroupType") != null)
                                 {
                                     grHTML.GroupType = GetGroupType(el.Attribute("GroupType").Value);
                                 }
-                                if (el.Attribute("ShowInExplorer").Value != null)
+                                if (el.Attribute("ShowInExplorer") != null)
                                 {
                                     grHTML.ShowInExplorer = Convert.ToBoolean(el.Attribute("ShowInExplorer").Value);
                                 }
-                                if (el.Attribute("HeaderName").Value != null)
+                                if (el.Attribute("HeaderName") != null)
                                 {
                                     grHTML.HeaderName = el.Attribute("HeaderName").Value;
                                 }
@@ -506,15 +505,15 @@ namespace PreviewHandlers
                             case "EML":
                                 FileTypeGroup grEML = new FileTypeGroup();
                                 grEML.GroupName = el.Attribute("GroupName").Value;
-                                if (el.Attribute("GroupType").Value != null)
+                                if (el.Attribute("GroupType") != null)
                                 {
                                     grEML.GroupType = GetGroupType(el.Attribute("GroupType").Value);
                                 }
-                                if (el.Attribute("ShowInExplorer").Value != null)
+                                if (el.Attribute("ShowInExplorer") != null)
                                 {
                                     grEML.ShowInExplorer = Convert.ToBoolean(el.Attribute("ShowInExplorer").Value);
                                 }
-                                if (el.Attribute("HeaderName").Value != null)
+                                if (el.Attribute("HeaderName") != null)
                                 {
                                     grEML.HeaderName = el.Attribute("HeaderName").Value;
                                 }
@@ -553,15 +552,15 @@ namespace PreviewHandlers
                             case "Office":
                                 FileTypeGroup grOF = new FileTypeGroup();
                                 grOF.GroupName = el.Attribute("GroupName").Value;
-                                if (el.Attribute("GroupType").Value != null)
+                                if (el.Attribute("GroupType") != null)
                                 {
                                     grOF.GroupType = GetGroupType(el.Attribute("GroupType").Value);
                                 }
-                                if (el.Attribute("ShowInExplorer").Value != null)
+                                if (el.Attribute("ShowInExplorer") != null)
                                 {
                                     grOF.ShowInExplorer = Convert.ToBoolean(el.Attribute("ShowInExplorer").Value);
                                 }
-                                if (el.Attribute("HeaderName").Value != null)
+                                if (el.Attribute("HeaderName") != null)
                                 {
                                     grOF.HeaderName = el.Attribute("HeaderName").Value;
                                 }

@@ -3,6 +3,7 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.Globalization;
 using System.IO;
+using System.Reflection;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
@@ -140,6 +141,27 @@ namespace Tests.PreviewHandlers
 
             Assert.True(text.IsDisposed);
             Assert.True(panel.IsDisposed);
+        }
+
+        [Fact]
+        public void Load_AGroupWithoutOptionalAttributesAndTheGroupsAfterItLoad()
+        {
+            string xml = Write("types.xml", Encoding.UTF8.GetBytes("<FileTypes><Category>"
+                + "<FileTypeGroup GroupName=\"Text\"><FileType Description=\"Text\" SearchCriteria=\"*.txt\" PreviewType=\"TextPreview\" FileTypeGroupName=\"Text\" /></FileTypeGroup>"
+                + "<FileTypeGroup GroupName=\"PDF\" GroupType=\"File\" ShowInExplorer=\"True\" HeaderName=\"PDF\"><FileType Description=\"PDF\" SearchCriteria=\"*.pdf\" PreviewType=\"PdfPreview\" FileTypeGroupName=\"PDF\" /></FileTypeGroup>"
+                + "</Category></FileTypes>"));
+            using (var other = new Form())
+            {
+                var custom = new MainPreviewControl();
+                typeof(MainPreviewControl).GetField("m_FileTypesXML_Path", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(custom, xml);
+                other.Controls.Add(custom);
+                other.Show();
+
+                custom.Preview_File(Write("notes.txt", Encoding.UTF8.GetBytes("x")));
+                Assert.IsType<TextPreview>(custom.Controls["pnlPreview"].Controls[0]);
+                custom.Preview_File(Write("report.pdf", new byte[1]));
+                Assert.IsType<PdfPreview>(custom.Controls["pnlPreview"].Controls[0]);
+            }
         }
 
         [Fact]
