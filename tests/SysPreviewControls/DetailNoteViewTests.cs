@@ -45,7 +45,9 @@ namespace Tests.SysPreviewControls
         {
             WithView((view, text, browser) =>
             {
+                LogCapture.Start();
                 view.AssignValues(new NoteItem { HTMLBody = "<p>Hi</p>", Body = "Hi" });
+                Assert.False(LogCapture.Contains("AssignValues"));
                 Assert.True(browser.Visible);
                 Assert.False(text.Visible);
                 Assert.Equal(string.Empty, text.Text);

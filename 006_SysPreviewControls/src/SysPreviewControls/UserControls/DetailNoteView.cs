@@ -87,7 +87,10 @@ namespace SysPreviewControls.UserControls
                         if (!string.IsNullOrEmpty(note.HTMLBody))
                         {
                             webBrowser.Navigate("about:blank");
-                            webBrowser.Document.Write(string.Empty);
+                            // Navigate is asynchronous: until about:blank has loaded there is no
+                            // Document to clear, and DocumentText below still shows the body.
+                            if (webBrowser.Document != null)
+                                webBrowser.Document.Write(string.Empty);
                             webBrowser.DocumentText = note.HTMLBody;
                         }
                     }
