@@ -178,39 +178,36 @@ namespace LuceneJavaDllsTest
                     }
                 }
 
-                if (true)
-                {
-                    IndexReader[] IndexReaders = new IndexReader[iValidPath];
-                    iValidPath = 0;
+                IndexReader[] IndexReaders = new IndexReader[iValidPath];
+                iValidPath = 0;
 
-                    if (indexPaths != null)
+                if (indexPaths != null)
+                {
+                    foreach (string sCurrentIndexPath in indexPaths)
                     {
-                        foreach (string sCurrentIndexPath in indexPaths)
+                        try
                         {
-                            try
-                            {
-                                IndexReaders[iValidPath] = DirectoryReader.open
-                                                           (FSDirectory.open
-                                                           (java.nio.file.Paths.get
-                                                           (sCurrentIndexPath, new string[0])));
-                                iValidPath++;
-                            }
-                            catch (Exception ex)
-                            {
-                                SearcherEngineConstant.ObjLogger.Error(m_ClassName + sMethodName + sCurrentIndexPath + ex.Message + ex.StackTrace);
-                            }
+                            IndexReaders[iValidPath] = DirectoryReader.open
+                                                       (FSDirectory.open
+                                                       (java.nio.file.Paths.get
+                                                       (sCurrentIndexPath, new string[0])));
+                            iValidPath++;
+                        }
+                        catch (Exception ex)
+                        {
+                            SearcherEngineConstant.ObjLogger.Error(m_ClassName + sMethodName + sCurrentIndexPath + ex.Message + ex.StackTrace);
                         }
                     }
+                }
 
-                    if (IndexReaders != null)
-                    {
-                        sMultiReader = new MultiReader(IndexReaders);
-                    }
+                if (IndexReaders != null)
+                {
+                    sMultiReader = new MultiReader(IndexReaders);
+                }
 
-                    if (sMultiReader != null)
-                    {
-                        indexSearcher = new IndexSearcher(sMultiReader);
-                    }
+                if (sMultiReader != null)
+                {
+                    indexSearcher = new IndexSearcher(sMultiReader);
                 }
             }
             catch (Exception ex)

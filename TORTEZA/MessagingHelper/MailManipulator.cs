@@ -5,7 +5,6 @@ using System.IO;
 using System.Resources;
 using System.Security.AccessControl;
 using System.Security.Principal;
-using System.Runtime.CompilerServices;
 using TORTEZA.SysMessagingItems;
 using System.Configuration.Assemblies;
 using System.Security.Cryptography.X509Certificates;
@@ -30,7 +29,6 @@ namespace TORTEZA.MessagingHelper
         internal List<string> m_tempPathAttachment = new List<string>();
 
         #region Private Methods
-        [MethodImplAttribute(MethodImplOptions.NoInlining)]
         private Itenso.Rtf.IRtfGroup ParseRtf(string p_RTFBody)
         {
             // True makes the parser stop at the end of the root group, so any data trailing it is
@@ -70,7 +68,6 @@ namespace TORTEZA.MessagingHelper
             }
             return rtfStructure;
         }
-        [MethodImplAttribute(MethodImplOptions.NoInlining)]
         private Itenso.Rtf.IRtfDocument InterpretRtf(Itenso.Rtf.IRtfGroup p_rtfStructure, Itenso.Rtf.Converter.Image.IRtfVisualImageAdapter p_imageAdapter)
         {
             Itenso.Rtf.IRtfDocument rtfDocument = null;
@@ -134,7 +131,6 @@ namespace TORTEZA.MessagingHelper
        
 
         #region Functions
-        [MethodImplAttribute(MethodImplOptions.NoInlining)]
         public void release_attachment_Data()
         {
             try
@@ -163,7 +159,6 @@ namespace TORTEZA.MessagingHelper
                 
             }
         }
-        [MethodImplAttribute(MethodImplOptions.NoInlining)]
         public void SetRecurrenceString(ref object p_objAppointmentItem)
         {
             Recurrence recurDetails = null;
@@ -539,7 +534,6 @@ namespace TORTEZA.MessagingHelper
             yearlyRecur = null;
             timings = null;
         }
-        [MethodImplAttribute(MethodImplOptions.NoInlining)]
         public void SetRecurrenceString(ref AppointmentItem p_objAppointmentItem)
         {
             try
@@ -554,7 +548,6 @@ namespace TORTEZA.MessagingHelper
             }
             
         }
-        [MethodImplAttribute(MethodImplOptions.NoInlining)]
         private string getWeekDays(string p_WeekDays)
         {
             string retWeekDays = "";
@@ -640,7 +633,6 @@ namespace TORTEZA.MessagingHelper
             // becomes "Monday;Wednesday".
             return retWeekDays.TrimEnd(';');
         }
-        [MethodImplAttribute(MethodImplOptions.NoInlining)]
         private string GetStringFromNumber(int pNumber)
         {
 
@@ -685,14 +677,13 @@ namespace TORTEZA.MessagingHelper
 
 
         }
-        [MethodImplAttribute(MethodImplOptions.NoInlining)]
         private void MapWeekDays(ref string p_weekDays)
         {
             string converted = string.Empty;
             try
             {
                 p_weekDays = p_weekDays.Trim();
-                string[] strWeekDays = p_weekDays.Split('\u003B');
+                string[] strWeekDays = p_weekDays.Split(';');
                 for (var i = 0; i < strWeekDays.Length; i++)
                 {
                     string strWeekDay = strWeekDays[i];

@@ -7,7 +7,6 @@ namespace SysPreviewControls.UserControls.Journal
     /// </summary>
     public class MySystemRenderer : ToolStripSystemRenderer
     {
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public MySystemRenderer()
         {
         }
@@ -16,7 +15,6 @@ namespace SysPreviewControls.UserControls.Journal
         /// Empty override skips the base system border, so toolbars keep native styling but draw no
         /// outer edge.
         /// </summary>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         protected override void OnRenderToolStripBorder(ToolStripRenderEventArgs e)
         {
         }
