@@ -392,12 +392,7 @@ namespace TORTEZA.MessagingHelper
         {
             string vMailHashStr = null;
 
-            string vAttachmentName = string.Empty;
-            string vAttachmentcount = string.Empty;
-
-            string vRecievedDateTime = string.Empty;
             string v_Attachments_temp = string.Empty;
-            string vBodyPrefix = string.Empty;
             try
             {
                 // A null list is only logged here. The foreach below then throws, the outer catch
@@ -491,19 +486,13 @@ namespace TORTEZA.MessagingHelper
             {
                 m_objLogFile.LogError("HashCodeCalculator",  "getMailHashCode in main", ex);
             }
-            vBodyPrefix = null;
             return vMailHashStr;
         }
         internal String GetCalendarHashCode(AppointmentItem p_objAppointmentItem, List<string> MD5PropertyList)
         {
             string vMailHashStr = null;
 
-            string vAttachmentName = string.Empty;
-            string vAttachmentcount = string.Empty;
-
-            string vRecievedDateTime = string.Empty;
             string v_Attachments_temp = string.Empty;
-            string vBodyPrefix = string.Empty;
             try
             {
                 if (MD5PropertyList == null)
@@ -577,19 +566,13 @@ namespace TORTEZA.MessagingHelper
             {
                 m_objLogFile.LogError("HashCodeCalculator",  "getCalendarHashCode in main", ex);
             }
-            vBodyPrefix = null;
             return vMailHashStr;
         }
         internal String GetCalendarSHA1HashCode(AppointmentItem p_objAppointmentItem, List<string> MD5PropertyList)
         {
             string vMailHashStr = null;
 
-            string vAttachmentName = string.Empty;
-            string vAttachmentcount = string.Empty;
-
-            string vRecievedDateTime = string.Empty;
             string v_Attachments_temp = string.Empty;
-            string vBodyPrefix = string.Empty;
             try
             {
                 if (MD5PropertyList == null)
@@ -661,19 +644,13 @@ namespace TORTEZA.MessagingHelper
             {
                 m_objLogFile.LogError("HashCodeCalculator",  "getCalendarHashCode in main", ex);
             }
-            vBodyPrefix = null;
             return vMailHashStr;
         }
         internal String GetCalendarSHA256HashCode(AppointmentItem p_objAppointmentItem, List<string> MD5PropertyList)
         {
             string vMailHashStr = null;
 
-            string vAttachmentName = string.Empty;
-            string vAttachmentcount = string.Empty;
-
-            string vRecievedDateTime = string.Empty;
             string v_Attachments_temp = string.Empty;
-            string vBodyPrefix = string.Empty;
             try
             {
                 if (MD5PropertyList == null)
@@ -745,7 +722,6 @@ namespace TORTEZA.MessagingHelper
             {
                 m_objLogFile.LogError("HashCodeCalculator", "getCalendarHash256Code in main", ex);
             }
-            vBodyPrefix = null;
             return vMailHashStr;
         }
         /// <summary>
@@ -809,7 +785,6 @@ namespace TORTEZA.MessagingHelper
 
             string vSubject = string.Empty;
             string vSender = string.Empty;
-            string vRecievedDateTime = null;
             string vAttachmentName = string.Empty;
             string vTempBody = string.Empty;
             string vMailSentDateTimeFormated = string.Empty; 
@@ -847,8 +822,6 @@ namespace TORTEZA.MessagingHelper
                 }
                 #endregion
                 #region Creation Time  
-                DateTime dtReceivedTime = p_objMail.ReceivedDateTime;
-                vRecievedDateTime = Convert.ToString(p_objMail.ReceivedDateTime);
                 // The received time goes through createDateTime, so a time with zero seconds is
                 // recorded one minute earlier (see createDateTime).
                 vMailSentDateTimeFormated = createDateTime(p_objMail.ReceivedDateTime.Day,
@@ -938,13 +911,10 @@ namespace TORTEZA.MessagingHelper
         /// <returns></returns>
         internal string GetAppointmentHashCode(AppointmentItem p_objAppintmentItem)
         {
-            string vAppHashStr = string.Empty;
-
             string vSubject = string.Empty;
             string vSender = string.Empty;
             string vLocation = string.Empty;
             string vAppStartDateFormatted = string.Empty;
-            string vEndTime = string.Empty;
             string vAppEndDateFormatted = string.Empty;
             string vAttachmentName = string.Empty;
             string vTempBody = string.Empty;
@@ -992,8 +962,6 @@ namespace TORTEZA.MessagingHelper
                 #endregion
 
                 #region Start Time
-                DateTime dtStartDateTime = p_objAppintmentItem.Start;
-                vAppStartDateFormatted = Convert.ToString(p_objAppintmentItem.Start);
                 vAppStartDateFormatted = createDateTime(p_objAppintmentItem.Start.Day,
                                                         p_objAppintmentItem.Start.Month,
                                                         p_objAppintmentItem.Start.Second,
@@ -1003,8 +971,6 @@ namespace TORTEZA.MessagingHelper
                                                        );
                 #endregion
                 #region End Time 
-                DateTime dtEndTime = p_objAppintmentItem.End;
-                vEndTime = Convert.ToString(p_objAppintmentItem.End);
                 vAppEndDateFormatted = createDateTime(p_objAppintmentItem.End.Day,
                                                       p_objAppintmentItem.End.Month,
                                                       p_objAppintmentItem.End.Second,
@@ -1124,8 +1090,6 @@ namespace TORTEZA.MessagingHelper
                 }
                 #endregion
                 #region Creation Time 
-                DateTime dtCreationTime = p_objMetaDataProperties.CreationDate;
-                string vCreationTime = Convert.ToString(p_objMetaDataProperties.CreationDate);
                 vCreationDateFormatted = createDateTime(p_objMetaDataProperties.CreationDate.Day,
                                                               p_objMetaDataProperties.CreationDate.Month,
                                                               p_objMetaDataProperties.CreationDate.Second,
@@ -1136,8 +1100,6 @@ namespace TORTEZA.MessagingHelper
 
                 #endregion
                 #region Modified Time  
-                DateTime dtModifiedTime = p_objMetaDataProperties.LastModifiedDate;
-                string vModifiedTime = Convert.ToString(p_objMetaDataProperties.LastModifiedDate);
                 vModifiedDateFormatted = createDateTime(p_objMetaDataProperties.LastModifiedDate.Day,
                                                        p_objMetaDataProperties.LastModifiedDate.Month,
                                                        p_objMetaDataProperties.LastModifiedDate.Second,
@@ -1149,8 +1111,6 @@ namespace TORTEZA.MessagingHelper
                 #endregion
 
                 #region AccessTime  
-                DateTime dtAccessTime = p_objMetaDataProperties.LastAccessTimeDate;
-                string vAccessTime = Convert.ToString(p_objMetaDataProperties.LastAccessTimeDate);
                 vAccessDateFormatted = createDateTime(p_objMetaDataProperties.LastAccessTimeDate.Day,
                                                       p_objMetaDataProperties.LastAccessTimeDate.Month,
                                                       p_objMetaDataProperties.LastAccessTimeDate.Second,
@@ -1176,13 +1136,10 @@ namespace TORTEZA.MessagingHelper
         }
         internal string GetAppointmentSHA1HashCode(AppointmentItem p_objAppintmentItem)
         {
-            string vAppHashStr = string.Empty;
-
             string vSubject = string.Empty;
             string vSender = string.Empty;
             string vLocation = string.Empty;
             string vAppStartDateFormatted = string.Empty;
-            string vEndTime = string.Empty;
             string vAppEndDateFormatted = string.Empty;
             string vAttachmentName = string.Empty;
             string vTempBody = string.Empty;
@@ -1230,8 +1187,6 @@ namespace TORTEZA.MessagingHelper
                 #endregion
 
                 #region Start Time
-                DateTime dtStartDateTime = p_objAppintmentItem.Start;
-                vAppStartDateFormatted = Convert.ToString(p_objAppintmentItem.Start);
                 vAppStartDateFormatted = createDateTime(p_objAppintmentItem.Start.Day,
                                                         p_objAppintmentItem.Start.Month,
                                                         p_objAppintmentItem.Start.Second,
@@ -1241,8 +1196,6 @@ namespace TORTEZA.MessagingHelper
                                                        );
                 #endregion
                 #region End Time 
-                DateTime dtEndTime = p_objAppintmentItem.End;
-                vEndTime = Convert.ToString(p_objAppintmentItem.End);
                 vAppEndDateFormatted = createDateTime(p_objAppintmentItem.End.Day,
                                                       p_objAppintmentItem.End.Month,
                                                       p_objAppintmentItem.End.Second,
@@ -1301,13 +1254,10 @@ namespace TORTEZA.MessagingHelper
         }
         internal string GetAppointmentSHA256HashCode(AppointmentItem p_objAppintmentItem)
         {
-            string vAppHashStr = string.Empty;
-
             string vSubject = string.Empty;
             string vSender = string.Empty;
             string vLocation = string.Empty;
             string vAppStartDateFormatted = string.Empty;
-            string vEndTime = string.Empty;
             string vAppEndDateFormatted = string.Empty;
             string vAttachmentName = string.Empty;
             string vTempBody = string.Empty;
@@ -1355,8 +1305,6 @@ namespace TORTEZA.MessagingHelper
                 #endregion
 
                 #region Start Time
-                DateTime dtStartDateTime = p_objAppintmentItem.Start;
-                vAppStartDateFormatted = Convert.ToString(p_objAppintmentItem.Start);
                 vAppStartDateFormatted = createDateTime(p_objAppintmentItem.Start.Day,
                                                         p_objAppintmentItem.Start.Month,
                                                         p_objAppintmentItem.Start.Second,
@@ -1366,8 +1314,6 @@ namespace TORTEZA.MessagingHelper
                                                        );
                 #endregion
                 #region End Time 
-                DateTime dtEndTime = p_objAppintmentItem.End;
-                vEndTime = Convert.ToString(p_objAppintmentItem.End);
                 vAppEndDateFormatted = createDateTime(p_objAppintmentItem.End.Day,
                                                       p_objAppintmentItem.End.Month,
                                                       p_objAppintmentItem.End.Second,
@@ -1435,12 +1381,7 @@ namespace TORTEZA.MessagingHelper
         {
             string vMailHashStr = null;
 
-            string vAttachmentName = string.Empty;
-            string vAttachmentcount = string.Empty;
-
-            string vRecievedDateTime = string.Empty;
             string v_Attachments_temp = string.Empty;
-            string vBodyPrefix = string.Empty;
             try
             {
                 if (MD5PropertyList == null)
@@ -1524,7 +1465,6 @@ namespace TORTEZA.MessagingHelper
             {
                 m_objLogFile.LogError("HashCodeCalculator",  "getMailHash1Code in main", ex);
             }
-            vBodyPrefix = null;
             return vMailHashStr;
         }
 
@@ -1538,12 +1478,7 @@ namespace TORTEZA.MessagingHelper
         {
             string vMailHashStr = null;
 
-            string vAttachmentName = string.Empty;
-            string vAttachmentcount = string.Empty;
-
-            string vRecievedDateTime = string.Empty;
             string v_Attachments_temp = string.Empty;
-            string vBodyPrefix = string.Empty;
             try
             {
                 if (MD5PropertyList == null)
@@ -1623,7 +1558,6 @@ namespace TORTEZA.MessagingHelper
             {
                 m_objLogFile.LogError("HashCodeCalculator", "getMailHash256Code in main", ex);
             }
-            vBodyPrefix = null;
             return vMailHashStr;
         }
 
@@ -1738,7 +1672,6 @@ namespace TORTEZA.MessagingHelper
 
             string vSubject = string.Empty;
             string vSender = string.Empty;
-            string vRecievedDateTime = null;
             string vAttachmentName = string.Empty;
             string vTempBody = string.Empty;
             string vMailSentDateTimeFormated = string.Empty;
@@ -1771,8 +1704,6 @@ namespace TORTEZA.MessagingHelper
                 }
                 #endregion
                 #region Creation Time  
-                DateTime dtReceivedTime = p_objMail.ReceivedDateTime;
-                vRecievedDateTime = Convert.ToString(p_objMail.ReceivedDateTime);
                 vMailSentDateTimeFormated = createDateTime(p_objMail.ReceivedDateTime.Day,
                                                      p_objMail.ReceivedDateTime.Month,
                                                      p_objMail.ReceivedDateTime.Second,
@@ -1852,7 +1783,6 @@ namespace TORTEZA.MessagingHelper
 
             string vSubject = string.Empty;
             string vSender = string.Empty;
-            string vRecievedDateTime = null;
             string vAttachmentName = string.Empty;
             string vTempBody = string.Empty;
             string vMailSentDateTimeFormated = string.Empty;
@@ -1885,8 +1815,6 @@ namespace TORTEZA.MessagingHelper
                 }
                 #endregion
                 #region Creation Time  
-                DateTime dtReceivedTime = p_objMail.ReceivedDateTime;
-                vRecievedDateTime = Convert.ToString(p_objMail.ReceivedDateTime);
                 vMailSentDateTimeFormated = createDateTime(p_objMail.ReceivedDateTime.Day,
                                                      p_objMail.ReceivedDateTime.Month,
                                                      p_objMail.ReceivedDateTime.Second,
@@ -2004,8 +1932,6 @@ namespace TORTEZA.MessagingHelper
             vSender = string.Empty,
             vLocation = string.Empty,
             vAttachmentName = string.Empty,
-            vContactStartDateFormatted = string.Empty,
-            vContactEndDateFormatted = string.Empty,
             vBirthday = string.Empty,
             vTempBody = string.Empty,
             vCategories = string.Empty;
@@ -2137,8 +2063,6 @@ namespace TORTEZA.MessagingHelper
             vSender = string.Empty,
             vLocation = string.Empty,
             vAttachmentName = string.Empty,
-            vContactStartDateFormatted = string.Empty,
-            vContactEndDateFormatted = string.Empty,
             vBirthday = string.Empty,
             vTempBody = string.Empty,
             vCategories = string.Empty;
@@ -2259,8 +2183,6 @@ namespace TORTEZA.MessagingHelper
             vSender = string.Empty,
             vLocation = string.Empty,
             vAttachmentName = string.Empty,
-            vContactStartDateFormatted = string.Empty,
-            vContactEndDateFormatted = string.Empty,
             vBirthday = string.Empty,
             vTempBody = string.Empty,
             vCategories = string.Empty;
@@ -2616,8 +2538,6 @@ namespace TORTEZA.MessagingHelper
                 {
                     vOwner = p_objTask.Owner;
                 }
-                string vAttachmentCount = string.Empty;
-                string vDueByDate = string.Empty;
                 // A start or end date at MinValue or MaxValue is treated as unset and leaves its
                 // field empty.
                 if (p_objTask.StartDate > DateTime.MinValue && p_objTask.StartDate < DateTime.MaxValue)
@@ -2723,8 +2643,6 @@ namespace TORTEZA.MessagingHelper
                 {
                     vOwner = p_objTask.Owner;
                 }
-                string vAttachmentCount = string.Empty;
-                string vDueByDate = string.Empty;
                 if (p_objTask.StartDate > DateTime.MinValue && p_objTask.StartDate < DateTime.MaxValue)
                 {
                     DateTime dtStartTime = p_objTask.StartDate;
@@ -2821,8 +2739,6 @@ namespace TORTEZA.MessagingHelper
                 {
                     vOwner = p_objTask.Owner;
                 }
-                string vAttachmentCount = string.Empty;
-                string vDueByDate = string.Empty;
                 if (p_objTask.StartDate > DateTime.MinValue && p_objTask.StartDate < DateTime.MaxValue)
                 {
                     DateTime dtStartTime = p_objTask.StartDate;
@@ -2888,7 +2804,7 @@ namespace TORTEZA.MessagingHelper
         internal string getNoteHashCode(NoteItem p_objNote)
         {
             string vNoteHashStr = string.Empty,
-                vCreateTime = string.Empty, vAttachments_temp = string.Empty,
+                vCreateTime = string.Empty,
             vModTime = string.Empty, vTempBody = string.Empty,
             vSubject = string.Empty, vCategories = string.Empty;
 
@@ -2972,7 +2888,7 @@ namespace TORTEZA.MessagingHelper
         internal string getNotesSHA1HashCode(NoteItem p_objNote)
         {
             string vNoteHashStr = string.Empty,
-                vCreateTime = string.Empty, vAttachments_temp = string.Empty,
+                vCreateTime = string.Empty,
             vModTime = string.Empty, vTempBody = string.Empty,
             vSubject = string.Empty, vCategories = string.Empty;
 
@@ -3052,7 +2968,7 @@ namespace TORTEZA.MessagingHelper
         internal string getNotesSHA256HashCode(NoteItem p_objNote)
         {
             string vNoteHashStr = string.Empty,
-                vCreateTime = string.Empty, vAttachments_temp = string.Empty,
+                vCreateTime = string.Empty,
             vModTime = string.Empty, vTempBody = string.Empty,
             vSubject = string.Empty, vCategories = string.Empty;
 
@@ -3145,7 +3061,7 @@ namespace TORTEZA.MessagingHelper
             // Arguments arrive in the order day, month, second, minute, hour, year, which differs
             // from ANSIDateFormat's year-first order. Swapping them at a call site changes every
             // stored fingerprint without raising an error.
-            int iDay = 0; int iMonth = 0; int iSec = 0; int iMin = 0; int iHr = 0; int vSecTemp = 0; int iYear = 0;
+            int iDay = 0; int iMonth = 0; int iSec = 0; int iMin = 0; int iHr = 0; int vSecTemp = 0;
             string strDay = null; string strMonth = null; string strSec = null; string strMin = null; string strHr = null;
             string vRetCreateTimeStr = null;
             string vTempYear = null;
@@ -3325,7 +3241,7 @@ namespace TORTEZA.MessagingHelper
         /// <returns></returns>
         private string ANSIDateFormat(int p_iYear, int p_iMonth, int p_iDay, int p_iHr, int p_iMin, int p_iSec, bool OnlyDate)
         {
-            int iDay = 0; int iMonth = 0; int iSec = 0; int iMin = 0; int iHr = 0; int iYear = 0;
+            int iDay = 0; int iMonth = 0; int iSec = 0; int iMin = 0; int iHr = 0;
 
             string strSec = null; string strMin = null; string strHr = null; string strDay = null; string strMonth = null;
 
