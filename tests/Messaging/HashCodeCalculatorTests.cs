@@ -15,11 +15,11 @@ namespace Tests.Messaging
     {
         private readonly HashCodeCalculator calculator = new HashCodeCalculator();
 
-        /// The digest of the ASCII bytes of a string, as upper-case hex; empty for an empty input.
+        /// The digest of the UTF-8 bytes of a string, as upper-case hex; empty for an empty input.
         private static string H(enum_hash algorithm, string input)
         {
             if (string.IsNullOrEmpty(input)) return string.Empty;
-            return Hex(Hasher(algorithm).ComputeHash(Encoding.ASCII.GetBytes(input)));
+            return Hex(Hasher(algorithm).ComputeHash(Encoding.UTF8.GetBytes(input)));
         }
 
         private static HashAlgorithm Hasher(enum_hash algorithm)
@@ -101,7 +101,7 @@ namespace Tests.Messaging
         }
 
         [Fact]
-        public void StringHashes_AreUpperCaseHexOfTheAsciiBytes()
+        public void StringHashes_AreUpperCaseHexOfTheUtf8Bytes()
         {
             Assert.Equal("900150983CD24FB0D6963F7D28E17F72", calculator.createMD5Hash("abc"));
             Assert.Equal("A9993E364706816ABA3E25717850C26C9CD0D89D", calculator.CreateSHA1Hash("abc"));
