@@ -18,7 +18,6 @@ using org.apache.lucene.store;
 
 using PrinoVex.ISearch;
 
-using java.nio.file;
 using System.Text.RegularExpressions;
 using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;

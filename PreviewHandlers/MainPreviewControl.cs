@@ -1,16 +1,11 @@
 using System;
 using System.Collections.Generic;
-using System.ComponentModel;
 using System.Linq;
 using System.Windows.Forms;
 using System.IO;
-using System.Xml;
 using System.Xml.Linq;
 using PreviewHandlers.PreviewControls;
-using PreviewHandlers.Interfaces;
-using System.ComponentModel.Design;
 using PreviewHandlers.Enums;
-using PreviewHandlers.AbstractClasses;
 using PreviewHandlers.Attributes;
 using System.Reflection;
 using Action = PreviewHandlers.AbstractClasses.Action;

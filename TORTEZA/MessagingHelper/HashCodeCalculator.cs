@@ -3,7 +3,6 @@ using TORTEZA.SysMessagingItems;
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Reflection;
 using System.Security.Cryptography;
 using System.Text;
 

@@ -2,12 +2,7 @@ using log4net;
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Resources;
-using System.Security.AccessControl;
-using System.Security.Principal;
 using TORTEZA.SysMessagingItems;
-using System.Configuration.Assemblies;
-using System.Security.Cryptography.X509Certificates;
 
 
 namespace TORTEZA.MessagingHelper

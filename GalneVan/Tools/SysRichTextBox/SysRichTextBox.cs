@@ -1,5 +1,3 @@
-using System.Windows.Forms;
-
 namespace GalneVan.Tools.SysRichTextBox
 {
     public class SysRichTextBox : System.Windows.Forms.RichTextBox
